@@ -133,25 +133,25 @@ public class Game:MonoBehaviour
 	// ==========================================
 
 	private string[] achievementID = new string[]{
-		"YOUR_ACHIEVEMENT_ID_1",
-		"YOUR_ACHIEVEMENT_ID_2",
-		"YOUR_ACHIEVEMENT_ID_3",
-		"YOUR_ACHIEVEMENT_ID_4",
-		"YOUR_ACHIEVEMENT_ID_5"
+		GPGames.achievement_triple_police,
+		GPGames.achievement_triple_7,
+		GPGames.achievement_triple_3bar,
+		GPGames.achievement_triple_2bar,
+		GPGames.achievement_triple_1bar
 	};
 
 	private string[] achievementXID = new string[]{
-		"YOUR_IDENTICAL_ACHIEVEMENT_ID_1",
-		"YOUR_IDENTICAL_ACHIEVEMENT_ID_2",
-		"YOUR_IDENTICAL_ACHIEVEMENT_ID_3",
-		"YOUR_IDENTICAL_ACHIEVEMENT_ID_4",
-		"YOUR_IDENTICAL_ACHIEVEMENT_ID_5"
+		GPGames.achievement_twins,
+		GPGames.achievement_triplets,
+		GPGames.achievement_quadruplets,
+		GPGames.achievement_quintuplets,
+		GPGames.achievement_sextuplets
 	};
 
 	private string[] achievement_evidence_ID = new string[]{
-		"YOUR_EVIDENCE_ACHIEVEMENT_ID_1",
-		"YOUR_EVIDENCE_ACHIEVEMENT_ID_2",
-		"YOUR_EVIDENCE_ACHIEVEMENT_ID_3"
+		GPGames.achievement_full_evidences,
+		GPGames.achievement_12_evidences,
+		GPGames.achievement_6_evidences
 	};
 
 	// key: reel[w]
@@ -1573,7 +1573,7 @@ public class Game:MonoBehaviour
 		int totalWinningScore = SecurityPlayerPrefs.GetInt("WinAll",win);
 		if (win > 0)
 		{
-			Social.ReportScore(totalWinningScore,"YOUR_LEADERBOARD_ID",delegate(bool success)
+			Social.ReportScore(totalWinningScore,GPGames.leaderboard_total_wins,delegate(bool success)
 			                   {
 				if(success)
 				{
@@ -2078,7 +2078,7 @@ public class Game:MonoBehaviour
 		{
 			Social.localUser.Authenticate(HandleAuthenticated);
 		}
-		PlayGamesPlatform.Instance.ShowLeaderboardUI("YOUR_LEADERBOARD_ID");
+		PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGames.leaderboard_total_wins);
 	}
 
 	void onAchievement()

@@ -6,6 +6,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,6 +21,8 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		Application.persistentDataPath = dataPath;
+		// A Play Games account of its own: nothing reported or unlocked yet.
+		typeof(PlayGamesPlatform).GetProperty("Instance").SetValue(null, null);
 	}
 
 	/// <summary>A launch of the app: a new scene, Awake and Start.</summary>
