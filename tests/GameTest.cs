@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 		Application.persistentDataPath = dataPath;
 		// A Play Games account of its own: nothing reported or unlocked yet.
 		typeof(PlayGamesPlatform).GetProperty("Instance").SetValue(null, null);
+		com.fenvonix.utilities.UnityNotification.scheduled.Clear();
 	}
 
 	/// <summary>A launch of the app: a new scene, Awake and Start.</summary>

@@ -21,7 +21,7 @@ namespace com.fenvonix.utilities
 		{
 			DateTime when = DateTime.Now.AddMilliseconds(delayMs);
 			scheduled[id] = new KeyValuePair<DateTime, string>(when, message);
-			Debug.Log("Notification " + id + " at " + when.ToString("yyyy-MM-dd HH:mm") + ": " + title + ": " + message);
+			Debug.Log("Notification " + id + " at " + when.ToString("yyyy-MM-dd HH:mm:ss") + ": " + title + ": " + message);
 		}
 
 		public static void CancelNotification(int id)
