@@ -82,7 +82,12 @@ public static class Scene
 		{
 			string name = obj.name == "New Game Object" ? string.Empty : obj.name + " ";
 			Image image = obj.GetComponent<Image>();
-			if (image != null && image.enabled && image.sprite != null) lines.Add(name + "[" + image.sprite.name + "]");
+			if (image != null && image.enabled && image.sprite != null)
+			{
+				// A sprite made from a downloaded texture has no name: its size stands for it.
+				Sprite sprite = image.sprite;
+				lines.Add(name + "[" + (string.IsNullOrEmpty(sprite.name) ? sprite.rect.width + "x" + sprite.rect.height : sprite.name) + "]");
+			}
 			Text text = obj.GetComponent<Text>();
 			if (text != null && text.enabled && !string.IsNullOrEmpty(text.text)) lines.Add("\"" + text.text + "\"");
 		}
@@ -127,7 +132,8 @@ public static class Scene
 		reader.Start();
 
 		Stopwatch clock = Stopwatch.StartNew();
-		double last = 0, waitUntil = 0;
+		// The first command comes after the app's first second, as a person's would.
+		double last = 0, waitUntil = 1;
 		while (true)
 		{
 			double now = clock.Elapsed.TotalSeconds;

@@ -1794,10 +1794,10 @@ public class Game:MonoBehaviour
 
 		string[] urlArray = imageUrl.Split('/');
 		string fileName = urlArray[urlArray.Length - 1];
-		string suffix = fileName.Substring(fileName.Length-3).ToLower();
 		string filePath = bannerCachePath(fileName);
 		if (filePath != null)
 		{
+			string suffix = fileName.Substring(fileName.Length-3).ToLower();
 			byte[] bytes =  suffix.Equals("png")?texture.EncodeToPNG():texture.EncodeToJPG();
 			File.WriteAllBytes(filePath, bytes);
 		}

@@ -33,7 +33,7 @@ public abstract class GameTest : IDisposable
 		game = Scene.Build(androidGameId);
 	}
 
-	public void Dispose()
+	public virtual void Dispose()
 	{
 		Engine.Clear();
 		Directory.Delete(dataPath, true);

@@ -166,16 +166,15 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A GET through HttpClient, which follows http_proxy; a failed request gives no bytes
-	/// and empty text.</summary>
+	/// <summary>A GET through an HttpClient of its own, which follows http_proxy (or
+	/// HttpClient.DefaultProxy); a failed request gives no bytes and empty text.</summary>
 	public class WWW
 	{
-		private static readonly HttpClient client = new HttpClient();
 		private readonly Task<byte[]> request;
 
 		public WWW(string url)
 		{
-			request = client.GetByteArrayAsync(url);
+			request = new HttpClient().GetByteArrayAsync(url);
 		}
 
 		public bool isDone { get { return request.IsCompleted; } }
