@@ -66,6 +66,24 @@ public class SpinTests : GameTest
 		Assert.Equal(1, SecurityPlayerPrefs.GetInt("SpinCount", 0));
 	}
 
+	[Fact]
+	public void AWinLightsItsLineAndMachineAndShowsItsTitleForAWhile()
+	{
+		Open();
+		UnityEngine.Random.InitState(59);
+		Click("bt_spin");
+		for (int i = 0; i < 600 && !Get<bool>("isRunLineEffect"); i++) Engine.Frame(1f / 60);
+		Engine.Run(0.3f);
+
+		// Machine 5 has a triple 7 on its line.
+		Assert.True(OnScreen("effect [machine_cover_on]"));
+		Assert.True(OnScreen("effect [item_2_on]"));
+		Assert.True(OnScreen("[txt_triple]"));
+		Engine.Run(2.5f);
+		Assert.False(OnScreen("effect [machine_cover_on]"));
+		Assert.False(OnScreen("[txt_triple]"));
+	}
+
 	[Theory]
 	[InlineData(1, 1, 1, 1, 1000, 1, 0)]    // the wild symbol's jackpot, by bet
 	[InlineData(1, 1, 1, 2, 2500, 1, 0)]
