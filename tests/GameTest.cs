@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using GooglePlayGames;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
@@ -26,10 +27,12 @@ public abstract class GameTest : IDisposable
 		com.fenvonix.utilities.UnityNotification.scheduled.Clear();
 	}
 
-	/// <summary>A launch of the app: a new scene, Awake and Start.</summary>
+	/// <summary>A launch of the app: a new scene, the ads service not yet initialised, Awake and
+	/// Start.</summary>
 	protected void Open(string androidGameId = Scene.AndroidGameId)
 	{
 		Engine.Clear();
+		typeof(Advertisement).GetProperty("isInitialized").SetValue(null, false);
 		game = Scene.Build(androidGameId);
 	}
 
