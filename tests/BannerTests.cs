@@ -94,12 +94,18 @@ public class BannerTests : GameTest
 		Assert.False(OnScreen("Banner [600x200]"));
 	}
 
+	/// <summary>An open after the first, whose banner request gets this reply.</summary>
+	private void ReopenWithReply(string reply)
+	{
+		info = reply;
+		SecurityPlayerPrefs.SetInt("OpenCount", 1);
+		Open();
+	}
+
 	[Fact]
 	public void AReplyWithoutAnImageShowsNothing()
 	{
-		info = "|market://details?id=com.example.promoted";
-		SecurityPlayerPrefs.SetInt("OpenCount", 1);
-		Open();
+		ReopenWithReply("|market://details?id=com.example.promoted");
 		Assert.False(BannerShown());
 		Assert.Single(asked);
 		Assert.Empty(Cached());
@@ -108,9 +114,7 @@ public class BannerTests : GameTest
 	[Fact]
 	public void AnImageNameThatWouldLeaveTheCacheIsNotSaved()
 	{
-		info = "http://cross.zensavik.example/cross/..|market://details?id=com.example.promoted";
-		SecurityPlayerPrefs.SetInt("OpenCount", 1);
-		Open();
+		ReopenWithReply("http://cross.zensavik.example/cross/..|market://details?id=com.example.promoted");
 		Assert.True(BannerShown());
 		Assert.Empty(Cached());
 	}

@@ -166,11 +166,10 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
-		private Vector3 _localScale = Vector3.one;
 
 		public Transform parent { get; private set; }
 		public Vector3 localPosition { get; set; }
-		public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
+		public Vector3 localScale { get; set; } = Vector3.one;
 		public int childCount { get { return children.Count; } }
 
 		public Transform GetChild(int index)
