@@ -94,8 +94,8 @@ public static class Scene
 		return lines;
 	}
 
-	/// <summary>Clicks the topmost shown button whose object name, sprite name or label is name,
-	/// and tells what happened.</summary>
+	/// <summary>Clicks the topmost shown button whose object name, sprite name (a blinking
+	/// button's own one too) or label is name, and tells what happened.</summary>
 	public static string Click(string name)
 	{
 		Button button = OnScreen().Select(o => o.GetComponent<Button>()).LastOrDefault(b => b != null && b.isActiveAndEnabled && Names(b).Contains(name));
@@ -110,6 +110,9 @@ public static class Scene
 		List<string> names = new List<string> { button.name };
 		Image image = button.GetComponent<Image>();
 		if (image != null && image.sprite != null) names.Add(image.sprite.name);
+		// A blinking button answers to its own sprite too, whichever one it shows.
+		Blink blink = button.GetComponent<Blink>();
+		if (blink != null) names.Add(((Sprite)typeof(Blink).GetField("ownSprite", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(blink)).name);
 		for (int i = 0; i < button.transform.childCount; i++)
 		{
 			Text label = button.transform.GetChild(i).GetComponent<Text>();

@@ -21,6 +21,8 @@ public class FreeCreditsTests : GameTest
 	public void FreeCreditsShowsTheCreditsWithAnInterstitialAndCloses()
 	{
 		Open();
+		Engine.Run(0.6f);
+		Assert.Equal("bt_free_fire", FreeButtonSprite());
 		Assert.Contains("interstitial ad ran", Printed(() => Click("bt_free")));
 		Assert.True(OnScreen("[popup_freecredits]"));
 		Assert.Equal("1,000", TextOf("creditNumber_free"));
