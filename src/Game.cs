@@ -1336,7 +1336,7 @@ public class Game:MonoBehaviour
 		{
 			int delay = UnityEngine.Random.Range(5,8);
 			
-			if (tag == 1 && delay == 2 && reel_item[reel][0][paylines[0][0]] == 1 && reel_item[reel][1][paylines[0][1]] == 1)
+			if (tag == 1 && reel_item[reel][0][paylines[0][0]] == 1 && reel_item[reel][1][paylines[0][1]] == 1)
 			{
 				delay += UnityEngine.Random.Range(20,30);
 			}
@@ -1446,8 +1446,11 @@ public class Game:MonoBehaviour
 			else if (identicals.Count > 0)
 			{
 				string sprite = string.Empty;
+				int longest = 0;
 				for (int i = 0; i < identicals.Count; i++)
 				{
+					if (identicals[i].Length < longest) continue;
+					longest = identicals[i].Length;
 					if (identicals[i].Length == 6)
 					{
 						sprite = "Images/txt_sextuplets";
@@ -2115,7 +2118,7 @@ public class Game:MonoBehaviour
 		
 		playSound(buttonSound);
 
-		if (isSound) reelSource.Play();
+		if (isSound && Mathf.Max(machine_status) > 0) reelSource.Play();
 		else reelSource.Stop();
 	}
 

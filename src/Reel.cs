@@ -82,7 +82,7 @@ public class Reel : MonoBehaviour {
 		_stop = index; 
 		// gap counts the slots left to scroll. The report packs gap*100 + machine*10 + reel, so
 		// gap 5 on machine 1, reel 2 sends 512.
-		int gap = (_stop-((GameObject)items[2 + _adjust]).GetComponent<Item>().GetIndex()+items.Count)%items.Count;
+		int gap = (_stop-((GameObject)items[2]).GetComponent<Item>().GetIndex()+items.Count)%items.Count;
 		GameObject.Find("GameObject").SendMessage("onReelBroke", gap*100 + (_machine) * 10 + _index);
 	}
 
