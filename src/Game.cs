@@ -2325,7 +2325,7 @@ public class Game:MonoBehaviour
 				
 				// notification
 				int notificationID = id;
-				TimeSpan sp = date - System.DateTime.UtcNow;
+				TimeSpan sp = date - System.DateTime.Now;
 				Utilities.SendNotification(notificationID,(long)sp.TotalSeconds,PROJECT_NAME,message);
 			}
 		}
