@@ -11,7 +11,7 @@ class Utilities
 
 	public static void SendNotification(int id, long delay, string title, string message)
 	{
-		AndroidJavaClass jc = new AndroidJavaClass (notificationClassName);	
+		using AndroidJavaClass jc = new AndroidJavaClass (notificationClassName);	
 		if (jc != null) {
 			// The delay is multiplied by 1000 before crossing, so 60 is sent as 60000.
 			jc.CallStatic ("SetNotification", 
@@ -21,7 +21,7 @@ class Utilities
 
 	public static void CancelNotification(int id)
 	{
-		AndroidJavaClass jc = new AndroidJavaClass (notificationClassName);	
+		using AndroidJavaClass jc = new AndroidJavaClass (notificationClassName);	
 		if (jc != null) {
 			jc.CallStatic ("CancelNotification", id);
 		}
@@ -29,7 +29,7 @@ class Utilities
 
 	public static void PopupAlert(string title, string message, string cancel, string ok, string arg)
 	{
-		AndroidJavaClass jc = new AndroidJavaClass (notificationClassName);	
+		using AndroidJavaClass jc = new AndroidJavaClass (notificationClassName);	
 		if (jc != null) {
 			// GameObject, the scene object name Number and Reel also message, and
 			// ResultConfirmView are sent along with arg.

@@ -217,7 +217,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reaches the C# class that stands in for the Java class of that name.</summary>
-	public class AndroidJavaClass
+	public class AndroidJavaClass : IDisposable
 	{
 		private readonly Type type;
 
@@ -229,6 +229,11 @@ namespace UnityEngine
 		public void CallStatic(string methodName, params object[] args)
 		{
 			type.GetMethod(methodName, BindingFlags.Public | BindingFlags.Static).Invoke(null, BindingFlags.DoNotWrapExceptions, null, args, null);
+		}
+
+		/// <summary>Holds no native reference here, so there is nothing to release.</summary>
+		public void Dispose()
+		{
 		}
 	}
 }
