@@ -1793,6 +1793,7 @@ public class Game:MonoBehaviour
 	{
 		WWW www = new WWW(imageUrl);
 		yield return www;
+		if (!string.IsNullOrEmpty(www.error)) yield break;
 		Texture2D texture = www.texture;
 
 		string[] urlArray = imageUrl.Split('/');

@@ -183,6 +183,9 @@ namespace UnityEngine
 
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
+		/// <summary>Null once the request succeeded; else why it failed, an error status among them.</summary>
+		public string error { get { return request.IsCompletedSuccessfully ? null : request.Exception?.GetBaseException().Message ?? "cancelled"; } }
+
 		public Texture2D texture
 		{
 			get
