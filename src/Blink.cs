@@ -29,7 +29,7 @@ public class Blink : MonoBehaviour {
 		GetComponent<Image> ().sprite = ownSprite;
 	}
 
-	public void resumeBlick ()
+	public void resumeBlink ()
 	{
 		isBlinking = true;
 	}

@@ -403,11 +403,11 @@ public class Game:MonoBehaviour
 		closeButton.transform.localPosition = new Vector3(freeViewBG.GetComponent<RectTransform>().rect.size.x/2,freeViewBG.GetComponent<RectTransform>().rect.size.y/2-60,0.0f);
 		
 		// textField
-		GameObject fieldQuadURL = new GameObject();
-		fieldQuadURL.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg_l");
-		fieldQuadURL.GetComponent<Image>().SetNativeSize();
-		fieldQuadURL.transform.SetParent(freeViewBG.transform,false);
-		fieldQuadURL.transform.localPosition = new Vector3(0.0f,250.0f,0.0f);
+		GameObject fieldCredits = new GameObject();
+		fieldCredits.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg_l");
+		fieldCredits.GetComponent<Image>().SetNativeSize();
+		fieldCredits.transform.SetParent(freeViewBG.transform,false);
+		fieldCredits.transform.localPosition = new Vector3(0.0f,250.0f,0.0f);
 		
 		creditNumber_free = new GameObject();
 		creditNumber_free.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
@@ -420,7 +420,7 @@ public class Game:MonoBehaviour
 		creditNumber_free.AddComponent<Outline>().effectColor = new Color(150f/255,0f,0f);
 		creditNumber_free.GetComponent<RectTransform>().offsetMax = new Vector2(105,50);
 		creditNumber_free.GetComponent<RectTransform>().offsetMin = new Vector2(-105,-50);
-		creditNumber_free.transform.SetParent(fieldQuadURL.transform,false);
+		creditNumber_free.transform.SetParent(fieldCredits.transform,false);
 		creditNumber_free.transform.localPosition = new Vector3(0.0f,5.0f,0.0f);
 		
 		GameObject txtCredits = new GameObject();
@@ -431,7 +431,7 @@ public class Game:MonoBehaviour
 		txtCredits.GetComponent<Text>().color = new Color(100f/255,90f/255,90f/255);
 		txtCredits.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
 		txtCredits.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
-		txtCredits.transform.SetParent(fieldQuadURL.transform,false);
+		txtCredits.transform.SetParent(fieldCredits.transform,false);
 		txtCredits.transform.localPosition= new Vector3(0.0f,42.0f,0.0f);
 
 		// description
@@ -715,16 +715,16 @@ public class Game:MonoBehaviour
 		txtLeaderboardBtn.transform.localPosition = new Vector3(0.0f,0.0f,0.0f);
 		
 		// UI Header
-		GameObject txtHelpMoreApps = new GameObject();
-		txtHelpMoreApps.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-		txtHelpMoreApps.GetComponent<Text>().text = "Are you enjoying 'Crime Scene Slots'? Please rate and review 'Crime Scene Slots'!";
-		txtHelpMoreApps.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		txtHelpMoreApps.GetComponent<Text>().fontSize = 30;
-		txtHelpMoreApps.GetComponent<Text>().color = new Color(100f/255,90f/255,90f/255);
-		txtHelpMoreApps.GetComponent<RectTransform>().offsetMax = new Vector2(250,100);
-		txtHelpMoreApps.GetComponent<RectTransform>().offsetMin = new Vector2(-250,-100);
-		txtHelpMoreApps.transform.SetParent(infoViewBG.transform,false);
-		txtHelpMoreApps.transform.localPosition = new Vector3(0.0f,-80.0f,0.0f);
+		GameObject txtAskReview = new GameObject();
+		txtAskReview.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+		txtAskReview.GetComponent<Text>().text = "Are you enjoying 'Crime Scene Slots'? Please rate and review 'Crime Scene Slots'!";
+		txtAskReview.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+		txtAskReview.GetComponent<Text>().fontSize = 30;
+		txtAskReview.GetComponent<Text>().color = new Color(100f/255,90f/255,90f/255);
+		txtAskReview.GetComponent<RectTransform>().offsetMax = new Vector2(250,100);
+		txtAskReview.GetComponent<RectTransform>().offsetMin = new Vector2(-250,-100);
+		txtAskReview.transform.SetParent(infoViewBG.transform,false);
+		txtAskReview.transform.localPosition = new Vector3(0.0f,-80.0f,0.0f);
 		
 		// star
 		for (int i = 0; i < 5; i++)
@@ -1017,20 +1017,20 @@ public class Game:MonoBehaviour
 		betOneBtn.onClick.AddListener(onBetOne);
 
 		// leaderboard
-		GameObject betLeaderBoard = new GameObject();
-		Button betLeaderBtn = betLeaderBoard.AddComponent<Button>();
-		Image betLeaderImg = betLeaderBoard.AddComponent<Image>();
-		betLeaderImg.sprite = Resources.Load<Sprite>("Images/bt_leader");
-		betLeaderImg.SetNativeSize();
-		betLeaderBtn.image = betLeaderImg;
-		betLeaderBtn.transition = Selectable.Transition.SpriteSwap;
-		SpriteState betLeaderBtnSprites = new SpriteState();
-		betLeaderBtnSprites.pressedSprite = Resources.Load<Sprite>("Images/bt_leader_on");
-		betLeaderBtn.spriteState = betLeaderBtnSprites;
-		betLeaderBoard.transform.localPosition  = new Vector3(-120.0f,-400.0f,0.0f);
-		betLeaderBoard.transform.SetParent(background.transform, false);
+		GameObject leaderButton = new GameObject();
+		Button leaderBtn = leaderButton.AddComponent<Button>();
+		Image leaderImg = leaderButton.AddComponent<Image>();
+		leaderImg.sprite = Resources.Load<Sprite>("Images/bt_leader");
+		leaderImg.SetNativeSize();
+		leaderBtn.image = leaderImg;
+		leaderBtn.transition = Selectable.Transition.SpriteSwap;
+		SpriteState leaderButtonSprites = new SpriteState();
+		leaderButtonSprites.pressedSprite = Resources.Load<Sprite>("Images/bt_leader_on");
+		leaderBtn.spriteState = leaderButtonSprites;
+		leaderButton.transform.localPosition  = new Vector3(-120.0f,-400.0f,0.0f);
+		leaderButton.transform.SetParent(background.transform, false);
 		// button listener
-		betLeaderBtn.onClick.AddListener(onLeaderBoard);
+		leaderBtn.onClick.AddListener(onLeaderBoard);
 
 		// free button
 		freeCredit = new GameObject();
@@ -1058,15 +1058,15 @@ public class Game:MonoBehaviour
 		payTable.transform.localPosition = new Vector3(0.0f,50.0f,0.0f);
 		payTable.GetComponent<Image>().enabled = false;
 
-		GameObject payTableBtn = new GameObject("UpDown");
-		Button payTableBtn_ = payTableBtn.AddComponent<Button>();
-		Image payTableBtnImg = payTableBtn.AddComponent<Image>();
-		payTableBtnImg.sprite = Resources.Load<Sprite>("Images/bt_down");
-		payTableBtnImg.SetNativeSize();
-		payTableBtn_.image = payTableBtnImg;
-		payTableBtn.transform.localPosition = new Vector3(250, 310.0f, 0.0f);
-		payTableBtn.transform.SetParent(background.transform, false);
-		payTableBtn_.onClick.AddListener(onMore);
+		GameObject payTableButton = new GameObject("UpDown");
+		Button payTableBtn = payTableButton.AddComponent<Button>();
+		Image payTableImg = payTableButton.AddComponent<Image>();
+		payTableImg.sprite = Resources.Load<Sprite>("Images/bt_down");
+		payTableImg.SetNativeSize();
+		payTableBtn.image = payTableImg;
+		payTableButton.transform.localPosition = new Vector3(250, 310.0f, 0.0f);
+		payTableButton.transform.SetParent(background.transform, false);
+		payTableBtn.onClick.AddListener(onMore);
 	}
 
 	// ==========================================
@@ -1328,20 +1328,20 @@ public class Game:MonoBehaviour
 
 	private void onReelBroke(int value)
 	{
-		int machine = (int)Mathf.Floor((float)value/100);
-		int reel = (int)Mathf.Floor((float)(value-machine*100)/10);
+		int gap = (int)Mathf.Floor((float)value/100);
+		int machine = (int)Mathf.Floor((float)(value-gap*100)/10);
 		int tag = value % 10;
 		
 		if (tag < 2)
 		{
 			int delay = UnityEngine.Random.Range(5,8);
 			
-			if (tag == 1 && reel_item[reel][0][paylines[0][0]] == 1 && reel_item[reel][1][paylines[0][1]] == 1)
+			if (tag == 1 && reel_item[machine][0][paylines[0][0]] == 1 && reel_item[machine][1][paylines[0][1]] == 1)
 			{
 				delay += UnityEngine.Random.Range(20,30);
 			}
 			
-			GameObject.Find("Reel_"+reel+"_"+(tag+1)).GetComponent<Reel>().stopReel((delay+machine)*0.03f,reel_index[reel][(int)tag+1]); // stop next reel
+			GameObject.Find("Reel_"+machine+"_"+(tag+1)).GetComponent<Reel>().stopReel((delay+gap)*0.03f,reel_index[machine][(int)tag+1]); // stop next reel
 		}
 	}
 
@@ -1888,7 +1888,7 @@ public class Game:MonoBehaviour
 		closeBanner();
 	}
 	
-	void playSound(AudioClip clip,float volumn = 1.0f,float delay = 0.0f)
+	void playSound(AudioClip clip,float volume = 1.0f,float delay = 0.0f)
 	{
 		if (isSound)
 		{
@@ -1899,7 +1899,7 @@ public class Game:MonoBehaviour
 			}
 			else
 			{
-				audioSource.PlayOneShot(clip,volumn);
+				audioSource.PlayOneShot(clip,volume);
 			}
 		}
 	}
@@ -2136,7 +2136,7 @@ public class Game:MonoBehaviour
 				hourlyGetText.enabled = true;
 				isHourly = true;
 				GameObject.Find("HourlyObject").GetComponent<Button>().interactable = true;
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 			}
 			else
 			{
@@ -2154,7 +2154,7 @@ public class Game:MonoBehaviour
 				dailyGetText.enabled = true;
 				isDaily = true;
 				GameObject.Find("DailyObject").GetComponent<Button>().interactable = true;
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 			}
 			else
 			{
@@ -2170,7 +2170,7 @@ public class Game:MonoBehaviour
 				adText.enabled = false;
 				adWatchText.enabled = true;
 				GameObject.Find("RewardAds").GetComponent<Button>().interactable = true;
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 				isAdTimed = true;
 			}
 			else

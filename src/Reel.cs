@@ -32,10 +32,10 @@ public class Reel : MonoBehaviour {
 	/// items[m] starts at y = (m-1)*80 holding symbol (shift-1+m) mod length. For example, with 10
 	/// symbols and shift 0, items[0] shows symbol 9 at -80.
 	/// </summary>
-	public void initReel(int j, int i, int[] reel, int shift=0)
+	public void initReel(int machine, int column, int[] reel, int shift=0)
 	{
-		_machine = j;
-		_index = i;
+		_machine = machine;
+		_index = column;
 		_adjust = 0;
 		items = new ArrayList ();
 		for (int k = shift-1; k < reel.Length+shift-1; k++)
