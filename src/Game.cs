@@ -338,9 +338,7 @@ public class Game:MonoBehaviour
 
 		stats_type = new int[13];
 
-		string gameId = null;
-
-		gameId = androidGameId;
+		string gameId = androidGameId;
 
 		if (string.IsNullOrEmpty(gameId))
 		{
@@ -906,7 +904,7 @@ public class Game:MonoBehaviour
 		
 		winNumber = new GameObject();
 		winNumber.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
-		winNumber.GetComponent<Text>().text = string.Empty+string.Format("{0:#,###0}",win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}",win);
 		winNumber.GetComponent<Text>().alignment = TextAnchor.MiddleRight;
 		winNumber.GetComponent<Text>().color = Color.red;
 		winNumber.GetComponent<Text>().fontSize = 45;
@@ -1093,7 +1091,7 @@ public class Game:MonoBehaviour
 
 		identicals.Clear();
 		creditNumber.GetComponent<Number>().SetNumber(credit);
-		winNumber.GetComponent<Text>().text = string.Empty+string.Format("{0:#,###0}",win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}",win);
 
 		if (lucky_timer <= 0)
 		{
@@ -1328,8 +1326,8 @@ public class Game:MonoBehaviour
 
 	private void onReelBroke(int value)
 	{
-		int gap = (int)Mathf.Floor((float)value/100);
-		int machine = (int)Mathf.Floor((float)(value-gap*100)/10);
+		int gap = value/100;
+		int machine = (value-gap*100)/10;
 		int tag = value % 10;
 		
 		if (tag < 2)
@@ -1341,7 +1339,7 @@ public class Game:MonoBehaviour
 				delay += UnityEngine.Random.Range(20,30);
 			}
 			
-			GameObject.Find("Reel_"+machine+"_"+(tag+1)).GetComponent<Reel>().stopReel((delay+gap)*0.03f,reel_index[machine][(int)tag+1]); // stop next reel
+			GameObject.Find("Reel_"+machine+"_"+(tag+1)).GetComponent<Reel>().stopReel((delay+gap)*0.03f,reel_index[machine][tag+1]); // stop next reel
 		}
 	}
 
@@ -1349,17 +1347,17 @@ public class Game:MonoBehaviour
 	{
 		playSound(stopSound);
 
-		int machine = (int)Mathf.Floor((float)value/10);
+		int machine = value/10;
 		int reel = value % 10;
 		
 		reel_status[machine][reel] = 0;
 
-		int status = (int)Mathf.Max(reel_status[machine]);
+		int status = Mathf.Max(reel_status[machine]);
 		if (status == 0) // stop all reels in a machine
 		{
 			machine_status[machine] = 0;
 
-			int statusAll = (int)Mathf.Max(machine_status);
+			int statusAll = Mathf.Max(machine_status);
 			if (statusAll == 0)
 			{
 				// stop reelSpin sound
@@ -1400,7 +1398,7 @@ public class Game:MonoBehaviour
 
 	private void onReelAdjusted(int value)
 	{
-		int machine = (int)Mathf.Floor((float)value/10);
+		int machine = value/10;
 		int tag = value % 10;
 
 		StartCoroutine(adjustReel(machine,tag+1));
@@ -1559,7 +1557,7 @@ public class Game:MonoBehaviour
 		// update credit
 		credit += win;
 		creditNumber.GetComponent<Number>().SetNumberWithAnimation(credit);
-		winNumber.GetComponent<Text>().text = string.Empty+string.Format("{0:#,###0}",win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}",win);
 
 		// saving
 		SecurityPlayerPrefs.SetInt("Credit",credit);
@@ -2141,7 +2139,7 @@ public class Game:MonoBehaviour
 			else
 			{
 				TimeSpan sp = new TimeSpan(hourly.Ticks-ticks);
-				hourlyText.text = string.Empty+sp.ToString().Substring(0,8);
+				hourlyText.text = sp.ToString().Substring(0,8);
 			}
 		}
 
@@ -2159,7 +2157,7 @@ public class Game:MonoBehaviour
 			else
 			{
 				TimeSpan sp = new TimeSpan(daily.Ticks-ticks);
-				dailyText.text = string.Empty+sp.ToString().Substring(0,8);
+				dailyText.text = sp.ToString().Substring(0,8);
 			}
 		}
 
@@ -2325,9 +2323,8 @@ public class Game:MonoBehaviour
 				}
 				
 				// notification
-				int notificationID = id;
 				TimeSpan sp = date - System.DateTime.Now;
-				Utilities.SendNotification(notificationID,(long)sp.TotalSeconds,PROJECT_NAME,message);
+				Utilities.SendNotification(id,(long)sp.TotalSeconds,PROJECT_NAME,message);
 			}
 		}
 		else
