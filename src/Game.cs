@@ -497,7 +497,7 @@ public class Game:MonoBehaviour
 		// description
 		GameObject txtCollectDaily = new GameObject();
 		txtCollectDaily.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-		txtCollectDaily.GetComponent<Text>().text = "Collect free "+1000+" CREDITS every day!";
+		txtCollectDaily.GetComponent<Text>().text = "Collect free "+DAILY_REWARD+" CREDITS every day!";
 		txtCollectDaily.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
 		txtCollectDaily.GetComponent<Text>().fontSize = 30;
 		txtCollectDaily.GetComponent<Text>().color = new Color(100f/255,90f/255,90f/255);
@@ -533,7 +533,7 @@ public class Game:MonoBehaviour
 		GameObject txtGetDailyTitle = new GameObject();
 		dailyGetText = txtGetDailyTitle.AddComponent<Text>();
 		dailyGetText.font = Resources.Load<Font>(COMMON_FONT);
-		dailyGetText.text = "Get "+1000+" Credits";
+		dailyGetText.text = "Get "+DAILY_REWARD+" Credits";
 		dailyGetText.alignment = TextAnchor.MiddleCenter;
 		dailyGetText.color = Color.white;
 		dailyGetText.fontSize = 35;
@@ -1526,11 +1526,11 @@ public class Game:MonoBehaviour
 				}
 			}
 			yield return new WaitForSeconds(0.5f);
-			StartCoroutine(runLineEffect(machine,(payline+1)%1));
+			StartCoroutine(runLineEffect(machine,(payline+1)%PAYLINES));
 		}
 		else
 		{
-			StartCoroutine(runLineEffect(machine,(payline+1)%1));
+			StartCoroutine(runLineEffect(machine,(payline+1)%PAYLINES));
 		}
 	}
 
@@ -1650,7 +1650,7 @@ public class Game:MonoBehaviour
 			if (!isFreeView) onFreeCredits();
 			return;
 		}
-		bet = Mathf.Min(3,credit);
+		bet = Mathf.Min(MAXBET,credit);
 		betNumber.GetComponent<Text>().text = string.Empty+bet;
 
 		// spin reel
@@ -1664,7 +1664,7 @@ public class Game:MonoBehaviour
 
 		playSound(buttonSound);
 
-		bet = 1+(bet%3);
+		bet = 1+(bet%MAXBET);
 		betNumber.GetComponent<Text>().text = string.Empty+bet;
 	}
 
@@ -2002,7 +2002,7 @@ public class Game:MonoBehaviour
 			SecurityPlayerPrefs.SetString("daily",daily.ToString());
 
 			// Update credit
-			credit += 1000;
+			credit += DAILY_REWARD;
 			creditNumber.GetComponent<Number>().SetNumber(credit);
 			creditNumber_free.GetComponent<Number>().SetNumber(credit);
 			SecurityPlayerPrefs.SetInt("Credit",credit);
@@ -2182,7 +2182,7 @@ public class Game:MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if ((!isHourly || !isDaily || !isAdTimed) && ticks/10000000 < System.DateTime.UtcNow.Ticks/10000000)
+		if ((!isHourly || !isDaily || !isAdTimed) && ticks/TimeSpan.TicksPerSecond < System.DateTime.UtcNow.Ticks/TimeSpan.TicksPerSecond)
 		{
 			updateTimer();
 		}
@@ -2230,7 +2230,7 @@ public class Game:MonoBehaviour
 			{
 				int notificationID = 2;
 				TimeSpan sp = daily-System.DateTime.UtcNow;
-				Utilities.SendNotification(notificationID,(long)sp.TotalSeconds,PROJECT_NAME,"Execellent! "+CREDITS+" Free Credits are now available on "+PROJECT_NAME+"!");
+				Utilities.SendNotification(notificationID,(long)sp.TotalSeconds,PROJECT_NAME,"Execellent! "+DAILY_REWARD+" Free Credits are now available on "+PROJECT_NAME+"!");
 			}
 		}
 		
