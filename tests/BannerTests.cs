@@ -1,6 +1,6 @@
 /*
- * Job 14: the promotion banner, fetched through a proxy on 127.0.0.1 that answers with replies of
- * the test's own, cached, shown, clicked and closed.
+ * The promotion banner, fetched through a proxy on 127.0.0.1 that answers with replies of the
+ * test's own, cached, shown, clicked and closed.
  */
 using System;
 using System.Collections.Concurrent;

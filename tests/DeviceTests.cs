@@ -1,6 +1,6 @@
 /*
- * Jobs 12 and 13, through the notification plug-in's stand-in: local notifications on pause and
- * resume, and the review dialog.
+ * Local notifications on pause and resume, and the review dialog, through the notification
+ * plug-in's stand-in.
  */
 using System;
 using System.Linq;

@@ -1,6 +1,6 @@
 /*
- * Jobs 5 to 9: the free-credits popup, the hourly, daily and video rewards with their countdowns,
- * and the blinking free button.
+ * The free-credits popup, the hourly, daily and video rewards with their countdowns, and the
+ * blinking free button.
  */
 using System;
 using System.Collections.Generic;

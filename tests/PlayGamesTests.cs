@@ -1,6 +1,5 @@
 /*
- * Jobs 10 and 11 and the reporting part of job 2: scores and achievements under the GPGames ids,
- * the settings view and the leaderboard button.
+ * Scores and achievements under the GPGames ids, the settings view and the leaderboard button.
  */
 using UnityEngine;
 using Xunit;

@@ -1,6 +1,6 @@
 /*
- * Jobs 1 to 4 and 15: the start, the spin and its paytable, the bet buttons, the paytable view and
- * what a restart brings back.
+ * The start, the spin and its paytable, the bet buttons, the paytable view and what a restart
+ * brings back.
  */
 using System.Collections;
 using System.Collections.Generic;
